@@ -18,6 +18,7 @@ public class Data
     public MoneyData moneyData;
     public TrainingData trainingData;
     public TicketsData ticketsData;
+    public ShopData shopData;
 
     public Vector2 goals;
 
@@ -42,6 +43,7 @@ public class Data
         this.moneyData = new MoneyData();
         this.trainingData = new TrainingData();
         this.ticketsData = new TicketsData();
+        this.shopData = new ShopData();
         this.goals = Vector2.zero;
 
 

@@ -20,14 +20,14 @@ public class FixturesView : MvcBehaviour {
 		if(!DataManager.instance.data.allLeagues.leagues[DataManager.instance.data.allLeagues.currentLeague].matches.isCurrentMatchLast()){
 			Match match = DataManager.instance.data.allLeagues.getCurrentLeague().matches.getCurrentMatch();
 			
-			GameObject.FindGameObjectWithTag("Fixtures_TeamA").gameObject.GetComponent<Text>().text = DataManager.instance.data.allLeagues.getCurrentLeague().teams[match.sideA.teamId].name;
-			GameObject.FindGameObjectWithTag("Fixtures_TeamB").gameObject.GetComponent<Text>().text = DataManager.instance.data.allLeagues.getCurrentLeague().teams[match.sideB.teamId].name;
+			GameObject.FindGameObjectWithTag("Fixtures_TeamA").gameObject.GetComponent<Text>().text = DataManager.instance.data.allLeagues.getCurrentLeague().teams[(int)match.sideA.teamId].name;
+			GameObject.FindGameObjectWithTag("Fixtures_TeamB").gameObject.GetComponent<Text>().text = DataManager.instance.data.allLeagues.getCurrentLeague().teams[(int)match.sideB.teamId].name;
 
-			GameObject.FindGameObjectWithTag("Fixtures_EmblemA").gameObject.GetComponent<Image>().sprite = FMSpriteManager.instance.getSprite(SheetType.EMBLEMS, DataManager.instance.data.allLeagues.getCurrentLeague().teams[match.sideA.teamId].emblem);
-			GameObject.FindGameObjectWithTag("Fixtures_EmblemB").gameObject.GetComponent<Image>().sprite = FMSpriteManager.instance.getSprite(SheetType.EMBLEMS, DataManager.instance.data.allLeagues.getCurrentLeague().teams[match.sideB.teamId].emblem);
+			GameObject.FindGameObjectWithTag("Fixtures_EmblemA").gameObject.GetComponent<Image>().sprite = FMSpriteManager.instance.getSprite(SheetType.EMBLEMS, DataManager.instance.data.allLeagues.getCurrentLeague().teams[(int)match.sideA.teamId].emblem);
+			GameObject.FindGameObjectWithTag("Fixtures_EmblemB").gameObject.GetComponent<Image>().sprite = FMSpriteManager.instance.getSprite(SheetType.EMBLEMS, DataManager.instance.data.allLeagues.getCurrentLeague().teams[(int)match.sideB.teamId].emblem);
 
-			TeamStrength tsA = DataManager.instance.data.allLeagues.getCurrentLeague().teams[match.sideA.teamId].getStrength();
-			TeamStrength tsB = DataManager.instance.data.allLeagues.getCurrentLeague().teams[match.sideB.teamId].getStrength();
+			TeamStrength tsA = DataManager.instance.data.allLeagues.getCurrentLeague().teams[(int)match.sideA.teamId].getStrength();
+			TeamStrength tsB = DataManager.instance.data.allLeagues.getCurrentLeague().teams[(int)match.sideB.teamId].getStrength();
 
 			GameObject.FindGameObjectWithTag("ShootingA").gameObject.GetComponent<Text>().text = tsA.shooting.sValue;
 			GameObject.FindGameObjectWithTag("ShootingB").gameObject.GetComponent<Text>().text = tsB.shooting.sValue;

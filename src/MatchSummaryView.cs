@@ -28,9 +28,9 @@ public class MatchSummaryView : MvcBehaviour {
 			GameObject.FindGameObjectWithTag ("Fixtures_EmblemB").gameObject.GetComponent<Image>().sprite = FMSpriteManager.instance.getSprite(SheetType.EMBLEMS, DataManager.instance.data.allLeagues.getCurrentLeague().teams[(int)match.sideB.teamId].emblem);
 			GameObject.FindGameObjectWithTag ("Fixtures_ScoreA").gameObject.GetComponent<Text>().text = match.sideA.score.ToString();
 			GameObject.FindGameObjectWithTag ("Fixtures_ScoreB").gameObject.GetComponent<Text>().text = match.sideB.score.ToString();
-			// Team id 0 on the winning side is treated as the user's win; any other value, draws
-			// included, takes the defeat branch and the smaller reward.
-			if ((int)match.winningSide.teamId == 0) {
+			// Team id 0 on the winning side of a decided match is the user's win; a draw leaves
+			// winningSide as it was, so it is ruled out first and takes the defeat branch.
+			if (match.sideA.score != match.sideB.score && (int)match.winningSide.teamId == 0) {
 				SoundManager.instance.victory();
 				int rewardMoney = DataManager.instance.data.moneyData.getMatchEndMoney(true);
 				GameObject.FindGameObjectWithTag ("Reward_Money").gameObject.GetComponent<Text>().text = rewardMoney.ToString();

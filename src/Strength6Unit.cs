@@ -43,4 +43,11 @@ public class Strength6Unit {
 		return strength;
 	}
 	
+	/// <summary>
+	/// Sets all six to 0.
+	/// </summary>
+	public void reset(){
+		SHOOTING = SPEED = CREATIVITY = PASSING = TACKLING = GOALKEEPING = 0;
+	}
+	
 }

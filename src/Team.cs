@@ -70,8 +70,10 @@ public class Team :IComparable<Team> {
 			return this.GD - other.GD;
 		}
 		else{
-			// Equal points and GD keep the previous rank order, which holds repeated sorts steady.
-			return this.rank - other.rank;
+			// Equal points and GD fall to the previous rank: the better (lower) rank compares
+			// higher, so after list() reverses the sort it comes first again and repeated sorts
+			// keep tied teams in place. Before the first list() all ranks are 0 and this gives 0.
+			return other.rank - this.rank;
 		}
     }	
 	
@@ -377,7 +379,7 @@ public class Team :IComparable<Team> {
 	
 	/// <summary>
 	/// Each call takes one day off every active suspension. At zero or below the suspension is
-	/// cleared and the squad screen is refreshed.
+	/// cleared, the player counts in the team strength again and the squad screen is refreshed.
 	/// </summary>
 	public void revokeSuspensions(){
 		foreach(Player p in players){
@@ -385,6 +387,7 @@ public class Team :IComparable<Team> {
 				p.suspension.daysLeft = p.suspension.daysLeft - 1;
 				if(p.suspension.daysLeft <= 0){
 					p.suspension.reset();
+					calculateStrength();
 					SquadManager.instance.populate();
 				}
 			}
