@@ -54,15 +54,21 @@ namespace Host
             target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).SetValue(target, value);
         }
 
-        /// <summary>What every scene but Main holds: the MVC application, the events, the top bar and the shop.</summary>
-        private static MvcApplication Common()
+        /// <summary>What every scene but Main holds first: the MVC application and the events.</summary>
+        private static MvcApplication Application()
         {
             GameObject appObject = Obj("Application");
             MvcApplication app = appObject.AddComponent<MvcApplication>();
             app.controller = appObject.AddComponent<ControllerContainer>();
             app.view = appObject.AddComponent<ViewContainer>();
             Obj("EventsList").AddComponent<EventsList>();
+            return app;
+        }
 
+        /// <summary>What every scene but Main holds last: the top bar, whose Start then shows the balances
+        /// after the screen's own Start has paid any rewards, and the shop.</summary>
+        private static void TopBar()
+        {
             GameObject bar = Obj("Top Bar");
             ShopManager shopManager = bar.AddComponent<ShopManager>();
             shopManager.controller = bar.AddComponent<ShopController>();
@@ -99,7 +105,6 @@ namespace Host
                 Set(shopView, tabFields[t], tabUI);
             }
             Set(shopView, "closeButton", Press(Obj("Close Shop", shop)));
-            return app;
         }
 
         /// <summary>A tutorial overlay with its text and its tagged close button.</summary>
@@ -198,7 +203,7 @@ namespace Host
 
         private static void Map()
         {
-            Common();
+            Application();
             Map map = Obj("Map").AddComponent<Map>();
             Set(map, "scrollRect", Obj("Map Scroll").AddComponent<ScrollRect>());
             string[] leagues = { "NonLeague", "League3", "League2", "League1", "SilverLeague", "GoldLeague", "SuperLeague" };
@@ -212,11 +217,12 @@ namespace Host
             Set(map, "leagueImages", images);
             foreach (string facility in new[] { "LeagueTable", "Training", "SquadManagement", "SignPlayers" })
                 Press(Tagged("MapButton_" + facility));
+            TopBar();
         }
 
         private static void Fixtures()
         {
-            MvcApplication app = Common();
+            MvcApplication app = Application();
             app.controller.fixtures = Obj("Fixtures Controller").AddComponent<FixturesController>();
             app.view.fixtures = Obj("Fixtures View").AddComponent<FixturesView>();
             Press(Tagged("Home"));
@@ -234,6 +240,7 @@ namespace Host
                 Obj("Fill", slider).AddComponent<Image>();
             }
             Press(Tagged("Play"));
+            TopBar();
         }
 
         /// <summary>An event card: time, then side A's and side B's panel with a name and an icon.</summary>
@@ -253,7 +260,7 @@ namespace Host
 
         private static void Match()
         {
-            MvcApplication app = Common();
+            MvcApplication app = Application();
             MatchView view = Obj("Match View").AddComponent<MatchView>();
             Set(view, "goal_MatchEventPrefab", EventPrefab("Goal Event"));
             Set(view, "yellowCard_MatchEventPrefab", EventPrefab("Yellow Card Event"));
@@ -281,11 +288,12 @@ namespace Host
             events.AddComponent<ScrollRect>();
             Tagged("Match_Event_Content_Panel", events);
             Label(Tagged("Match_Commentary"));
+            TopBar();
         }
 
         private static void MatchSummary()
         {
-            MvcApplication app = Common();
+            MvcApplication app = Application();
             app.view.matchSummary = Obj("Summary View").AddComponent<MatchSummaryView>();
             MatchSummaryController controller = Obj("Summary Controller").AddComponent<MatchSummaryController>();
             GameObject row = Prefab("Summary Row");
@@ -308,11 +316,12 @@ namespace Host
             Label(Tagged("Reward_Trainings"));
             Press(Tagged("Fixtures_NextMatch"));
             Press(Tagged("MapButton_LeagueTable"));
+            TopBar();
         }
 
         private static void LeagueResult()
         {
-            Common();
+            Application();
             GameObject screen = Obj("LeagueResult");
             LeagueResult result = screen.AddComponent<LeagueResult>();
             string[][] panels = { new[] { "promotionPanel", "Promoted!" }, new[] { "replayPanel", "Replay the league" }, new[] { "relegationPanel", "Relegated" } };
@@ -331,11 +340,12 @@ namespace Host
             Label(Tagged("Reward_Tickets"));
             Label(Tagged("Reward_Trainings"));
             Press(Tagged("Button_Continue"));
+            TopBar();
         }
 
         private static void Training()
         {
-            MvcApplication app = Common();
+            MvcApplication app = Application();
             app.controller.training = Obj("Training Controller").AddComponent<TrainingController>();
             TrainingView view = Obj("Training View").AddComponent<TrainingView>();
             app.view.training = view;
@@ -350,6 +360,7 @@ namespace Host
             Set(view, "trainButtons", buttons);
             Set(view, "trainingsLeft", Label(Obj("Trainings Left")));
             Press(Tagged("Home"));
+            TopBar();
         }
 
         #endregion
