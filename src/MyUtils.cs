@@ -25,10 +25,6 @@ public static class MyUtils
     /// </summary>
     public static float RoundUp(float value, int digits)
     {
-        if (float.IsNaN(value) || float.IsInfinity(value))
-        {
-            return value;
-        }
         decimal scale = 1m;
         for (int i = 0; i < digits; i++)
         {
