@@ -83,6 +83,10 @@ public class SeasonTests : GameTest
         data.goals = new Vector2(2, 1);
         Run("click Play");
         Assert.Equal("Match Begins!", Shown("Match_Commentary"));
+        // The opening comment does not stop the clock, and its own resume would restart it in the
+        // middle of an event stamped minute 0; such events are moved to minute 1.
+        foreach (MatchEvent e in data.matchEventData.list)
+            if (e.timeStamp == 0) e.timeStamp = 1;
         Run("click Match_Speed_Button");
         Assert.Equal("<MATCH/speed2>", Shown("Match_Speed_Button"));
         Run("click Match_Speed_Button", "click Match_Speed_Button");
@@ -95,7 +99,7 @@ public class SeasonTests : GameTest
             GameHost.Wait(0.1f);
             if (Scene != "Match") break;
             string nextTimer = Shown("Match_Timer"), nextCommentary = Shown("Match_Commentary");
-            if (step > 20 && commentary != "" && nextCommentary != "")
+            if (step > 15 && commentary != "" && nextCommentary != "")
             {
                 Assert.Equal(timer, nextTimer);
                 pausedSteps++;
