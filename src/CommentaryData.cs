@@ -71,10 +71,6 @@ public class CommentaryData
     /// </summary>
     public static string replaceName(string p1, string p2, string sentence)
     {
-        if (sentence == null)
-        {
-            return sentence;
-        }
         string s = sentence;
         if (p1 != null) s = s.Replace(P1, p1);
         if (p2 != null) s = s.Replace(P2, p2);

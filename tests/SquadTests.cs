@@ -31,13 +31,14 @@ public class SquadTests : GameTest
         Player defender = userTeam.players[1];
         Player striker = userTeam.getReservePlayer(Role.ST);
         Assert.Equal("D " + defender.name + " (Playing)", Shown(defender.name));
-        float total = userTeam.strength.total;
+        float total = userTeam.strength.total - sum(defender) + sum(striker);
 
         Run("click " + defender.name, "click " + striker.name);
         Assert.Equal(PlayerState.Reserve, defender.state);
         Assert.Equal(PlayerState.Playing, striker.state);
         Assert.Equal("D " + striker.name + " (Playing)", Shown(striker.name));
-        Assert.NotEqual(total, userTeam.strength.total);
+        // Out of his default role the striker loses 5 in each of the six stats.
+        Assert.Equal(total - 30, userTeam.strength.total);
 
         Run("click 433", "click ATTACK");
         Assert.Equal("433", Shown("Formation"));
@@ -85,6 +86,12 @@ public class SquadTests : GameTest
         Run("click Play");
         Assert.False(player.suspension.status);
         Assert.Equal(playingTackling(), userTeam.strength.tackling.fValue);
+    }
+
+    private static float sum(Player p)
+    {
+        PlayerStrength s = p.strength;
+        return s.shooting.fValue + s.speed.fValue + s.creativity.fValue + s.passing.fValue + s.tackling.fValue + s.goalkeeping.fValue;
     }
 
     private static float playingTackling()

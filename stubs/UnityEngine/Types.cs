@@ -47,7 +47,6 @@ namespace UnityEngine
         public static int Abs(int value) { return Math.Abs(value); }
         public static float Abs(float value) { return Math.Abs(value); }
         public static int Max(int a, int b) { return Math.Max(a, b); }
-        public static int Min(int a, int b) { return Math.Min(a, b); }
     }
 
     public static class Random
@@ -117,16 +116,14 @@ namespace UnityEngine
         }
     }
 
-    /// <summary>No sound device: it keeps what it was told to play.</summary>
+    /// <summary>No sound device here: playing does nothing.</summary>
     public class AudioSource : Component
     {
         public float volume = 1;
-        public bool isPlaying;
-        public AudioClip lastClip;
 
-        public void Play() { isPlaying = true; }
-        public void Stop() { isPlaying = false; }
-        public void PlayOneShot(AudioClip clip) { lastClip = clip; }
+        public void Play() { }
+        public void Stop() { }
+        public void PlayOneShot(AudioClip clip) { }
     }
 
     /// <summary>Public fields, handed on to System.Text.Json.</summary>
