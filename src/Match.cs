@@ -18,8 +18,8 @@ public class Match
     }
 
 	/// <summary>
-	/// Writes both teams' standings from the score; calling this twice for one match counts the
-	/// result twice.
+	/// Writes both teams' standings from the score and marks the match PLAYED; the Match scene
+	/// calls it only while the match is TO_BE_PLAYED, so each match counts once.
 	/// </summary>
 	public void setResult(int scoreA, int scoreB)
     {

@@ -43,14 +43,16 @@ public class MatchController : MvcBehaviour {
 	}
 
 	/// <summary>
-	/// The result is fixed and saved before any commentary plays, so leaving or skipping mid-match
-	/// keeps the outcome.
+	/// The result is fixed and saved the first time the match is entered, before any commentary
+	/// plays, so leaving, skipping or playing it again keeps that outcome.
 	/// </summary>
 	void conductMatch() {
 		Match match = DataManager.instance.data.allLeagues.getCurrentLeague().matches.getCurrentMatch ();
 		int goalsA = (int)DataManager.instance.data.goals.x;
 		int goalsB = (int)DataManager.instance.data.goals.y;
-		match.setResult (goalsA, goalsB);
+		if (match.status == MatchStatus.TO_BE_PLAYED) {
+			match.setResult (goalsA, goalsB);
+		}
 		// The league table is recomputed right after the result is set, so ranks are current when
 		// saved.
 		DataManager.instance.data.allLeagues.getCurrentLeague().list ();

@@ -140,6 +140,18 @@ public class SeasonTests : GameTest
     }
 
     [Fact]
+    public void AMatchLeftThroughHomeAndPlayedAgainCountsOnce()
+    {
+        Run("click CloseGoalTut", "click MapButton_NonLeague");
+        data.goals = new Vector2(2, 1);
+        Run("click Play", "click Home", "click MapButton_NonLeague");
+        data.goals = new Vector2(0, 3);
+        Run("click Play", "click Match_Skip");
+        Assert.Equal("2-1", Shown("Fixtures_ScoreA") + "-" + Shown("Fixtures_ScoreB"));
+        Assert.Equal(new[] { 1, 1, 0 }, new[] { userTeam.PL, league.teams[1].PL, league.teams[2].PL });
+    }
+
+    [Fact]
     public void ADrawIsPaidAsNoWin()
     {
         Run("click CloseGoalTut", "click MapButton_NonLeague");
