@@ -164,7 +164,10 @@ public class MatchController : MvcBehaviour {
 			// the shuffle; with 31 or more events eventLen is 2 or less and slots can collide.
 			beg = eventLen * i;
 			end = beg + eventLen;
-			DataManager.instance.data.matchEventData.list[i].timeStamp = Random.Range(beg, end);
+			int timeStamp = Random.Range(beg, end);
+			// Minute 45 shows only the half-time whistle, so an event drawn there takes another minute of its slot.
+			if (timeStamp == 45) timeStamp = (beg == 45) ? end - 1 : beg;
+			DataManager.instance.data.matchEventData.list[i].timeStamp = timeStamp;
 		}
 
 		// initial event... Match beings...
@@ -185,7 +188,7 @@ public class MatchController : MvcBehaviour {
 
 	void timeUpdate() {
 		if (timer <= 90) {
-			// Minutes 45 and 90 show only the whistle text; any event stamped on them is skipped.
+			// Minutes 45 and 90 show only the whistle text; no event is stamped on them (slots end before 90).
 			if (timer == 45) {
 				App.view.match.renderCommentary (new MatchEvent(45, "Half Time!"));
 				SoundManager.instance.whistle();

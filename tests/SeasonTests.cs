@@ -81,14 +81,16 @@ public class SeasonTests : GameTest
     {
         Run("click CloseGoalTut", "click MapButton_NonLeague");
         data.goals = new Vector2(2, 1);
+        // With this seed a goal is drawn on minute 45, the half-time whistle's minute.
+        Random.InitState(1);
         Run("click Play");
         Assert.Equal("Match Begins!", Shown("Match_Commentary"));
         // The opening comment does not stop the clock, and its own resume would restart it in the
         // middle of an event stamped minute 0; such events are moved to minute 1.
         foreach (MatchEvent e in data.matchEventData.list)
             if (e.timeStamp == 0) e.timeStamp = 1;
-        // Each minute shows its first event only, and minutes 45 and 90 only the whistle.
-        MatchEvent[] shownEvents = data.matchEventData.list.Where(e => e.timeStamp != 45 && e.timeStamp < 90).GroupBy(e => e.timeStamp).Select(g => g.First()).ToArray();
+        // Each minute shows its first event only.
+        MatchEvent[] shownEvents = data.matchEventData.list.GroupBy(e => e.timeStamp).Select(g => g.First()).ToArray();
         string shownScore = shownEvents.Count(e => e.eventType == MatchEventType.GOAL && e.side == Side.A) + "-" + shownEvents.Count(e => e.eventType == MatchEventType.GOAL && e.side == Side.B);
         Run("click Match_Speed_Button");
         Assert.Equal("<MATCH/speed2>", Shown("Match_Speed_Button"));
@@ -112,6 +114,7 @@ public class SeasonTests : GameTest
             score = Shown("Fixtures_ScoreA") + "-" + Shown("Fixtures_ScoreB");
         }
         Assert.Equal("90\"", timer);
+        Assert.Equal("2-1", shownScore);
         Assert.Equal(shownScore, score);
         Assert.Equal(new[] { 2, 1 }, new[] { league.matches.match[0].sideA.score, league.matches.match[0].sideB.score });
         Assert.True(pausedSteps > 50);
