@@ -164,8 +164,7 @@ public static class PlayersData {
 	public static string getRandomName(){
 		string initial = initialNames[Random.Range(0, initialNames.Count)];
 		string sir = sirNames[Random.Range(0, sirNames.Count)];
-		// Returns the surname alone; the drawn initial takes no part in the result.
-		string tailor = sir;
+		string tailor = initial + " " + sir;
 		return tailor;
 	}
 	
