@@ -166,9 +166,9 @@ public class FixturesView : MvcBehaviour {
 		// The cast truncates toward zero, so any gap between -1 and 1 (for example 0.8) counts as
 		// 0 and gets the red fill.
 		if((int)value > 0)
-			return new Color32(30,196,25,255);
+			return greenColor;
 		else
-			return new Color32(196,56,54,255);
+			return redColor;
 	}
 
 	#endregion

@@ -78,7 +78,7 @@ public class MatchController : MvcBehaviour {
 	/// the clock.
 	/// </summary>
 	void populateUIData(Match match) {
-		bool sideAWin = (match.sideA.score > match.sideB.score) ? true : false;
+		bool sideAWin = match.sideA.score > match.sideB.score;
 		int redCardsA = 0, redCardsB = 0;
 		// Only the losing side can get red cards; on a draw side A is treated as the loser.
 		if (sideAWin) {

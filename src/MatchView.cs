@@ -46,8 +46,8 @@ public class MatchView : MvcBehaviour {
 
 	// to set up time invariant UI data... Team A, Team B names, emblems...
 	public void setupView(Match match) {
-		// The season length is fixed at 21 here; currentMatch is zero-based, hence the +1.
-		titleText.text = DataManager.instance.data.allLeagues.getCurrentLeague().name + ", Match " + (DataManager.instance.data.allLeagues.getCurrentLeague().matches.currentMatch + 1) + "/" + 21 + string.Empty;
+		// currentMatch is zero-based, hence the +1.
+		titleText.text = DataManager.instance.data.allLeagues.getCurrentLeague().name + ", Match " + (DataManager.instance.data.allLeagues.getCurrentLeague().matches.currentMatch + 1) + "/" + Matches.maxMatches;
 		teamA.text = DataManager.instance.data.allLeagues.getCurrentLeague().teams[(int)match.sideA.teamId].name;
 		teamB.text = DataManager.instance.data.allLeagues.getCurrentLeague().teams[(int)match.sideB.teamId].name;
 		emblemA.GetComponent<Image> ().sprite = FMSpriteManager.instance.getSprite (SheetType.EMBLEMS, DataManager.instance.data.allLeagues.getCurrentLeague ().teams [(int)match.sideA.teamId].emblem);

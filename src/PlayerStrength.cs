@@ -78,7 +78,7 @@ public class PlayerStrength
                 shooting.fValue += value;
                 // Example: 1234 gives 1.23 divided then rounded up by MyUtils to 2 places, plus
                 // "K".
-                if (shooting.fValue >= 1000) shooting.sValue = MyUtils.RoundUp((shooting.fValue)/1000, 2) + "K";
+                if (shooting.fValue >= 1000) shooting.sValue = MyUtils.RoundUp(shooting.fValue / 1000, 2) + "K";
                 else shooting.sValue = ((int)shooting.fValue).ToString();
                 Debug.Log("Player Shooting++ =" + shooting.sValue);
                 break;

@@ -164,8 +164,7 @@ public static class PlayersData {
 	public static string getRandomName(){
 		string initial = initialNames[Random.Range(0, initialNames.Count)];
 		string sir = sirNames[Random.Range(0, sirNames.Count)];
-		string tailor = initial + " " + sir;
-		return tailor;
+		return initial + " " + sir;
 	}
 	
 	/// <summary>

@@ -142,7 +142,7 @@ public class Team :IComparable<Team> {
 	string toString(float value){
 		string s = ((int)value).ToString();
 		if(value >= 1000)
-			s = (MyUtils.RoundUp((float)value/1000, 2)).ToString()+"K";
+			s = (MyUtils.RoundUp(value/1000, 2)).ToString()+"K";
 		return s;
 	}
 	

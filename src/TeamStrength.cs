@@ -81,7 +81,7 @@ public class TeamStrength{
 				case TeamStrengthType.SHOOTING :
 					shooting.fValue += DataManager.instance.data.allLeagues.getCurrentLeague().TPUnit;
 					if(shooting.fValue >= 1000)
-						shooting.sValue = MyUtils.RoundUp((float)shooting.fValue/1000, 2)+"K";
+						shooting.sValue = MyUtils.RoundUp(shooting.fValue/1000, 2)+"K";
 					else
 						shooting.sValue = ((int)shooting.fValue).ToString();
 					Debug.Log("Team Shooting++ ="+shooting.sValue);
@@ -89,7 +89,7 @@ public class TeamStrength{
 				case TeamStrengthType.SPEED :
 					speed.fValue += DataManager.instance.data.allLeagues.getCurrentLeague().TPUnit;
 					if(speed.fValue >= 1000)
-						speed.sValue = MyUtils.RoundUp((float)speed.fValue/1000, 2)+"K";
+						speed.sValue = MyUtils.RoundUp(speed.fValue/1000, 2)+"K";
 					else
 						speed.sValue = ((int)speed.fValue).ToString();
 					Debug.Log("Player Speed++ ="+speed.sValue);
@@ -97,7 +97,7 @@ public class TeamStrength{
 				case TeamStrengthType.CREATIVITY :
 					creativity.fValue += DataManager.instance.data.allLeagues.getCurrentLeague().TPUnit;
 					if(creativity.fValue >= 1000)
-						creativity.sValue = MyUtils.RoundUp((float)creativity.fValue/1000, 2)+"K";
+						creativity.sValue = MyUtils.RoundUp(creativity.fValue/1000, 2)+"K";
 					else
 						creativity.sValue = ((int)creativity.fValue).ToString();
 					Debug.Log("Player Creativity++ ="+creativity.sValue);
@@ -105,7 +105,7 @@ public class TeamStrength{
 				case TeamStrengthType.PASSING :
 					passing.fValue += DataManager.instance.data.allLeagues.getCurrentLeague().TPUnit;
 					if(passing.fValue >= 1000)
-						passing.sValue = MyUtils.RoundUp((float)passing.fValue/1000, 2)+"K";
+						passing.sValue = MyUtils.RoundUp(passing.fValue/1000, 2)+"K";
 					else
 						passing.sValue = ((int)passing.fValue).ToString();
 					Debug.Log("Player Passing++ ="+passing.sValue);
@@ -113,7 +113,7 @@ public class TeamStrength{
 				case TeamStrengthType.TACKLING :
 					tackling.fValue += DataManager.instance.data.allLeagues.getCurrentLeague().TPUnit;
 					if(tackling.fValue >= 1000)
-						tackling.sValue = MyUtils.RoundUp((float)tackling.fValue/1000, 2)+"K";
+						tackling.sValue = MyUtils.RoundUp(tackling.fValue/1000, 2)+"K";
 					else
 						tackling.sValue = ((int)tackling.fValue).ToString();
 					Debug.Log("Player Tackling++ ="+tackling.sValue);
@@ -121,7 +121,7 @@ public class TeamStrength{
 				case TeamStrengthType.GOALKEEPING :
 					goalkeeping.fValue += DataManager.instance.data.allLeagues.getCurrentLeague().TPUnit;
 					if(goalkeeping.fValue >= 1000)
-						goalkeeping.sValue = MyUtils.RoundUp((float)goalkeeping.fValue/1000, 2)+"K";
+						goalkeeping.sValue = MyUtils.RoundUp(goalkeeping.fValue/1000, 2)+"K";
 					else
 						goalkeeping.sValue = ((int)goalkeeping.fValue).ToString();
 					Debug.Log("Player Goalkeeping++ ="+goalkeeping.sValue);
