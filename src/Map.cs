@@ -99,13 +99,13 @@ public class Map : MvcBehaviour {
 	/// A lower league counts as already won, the current one opens its fixtures, and a higher one
 	/// is locked.
 	/// </summary>
-	private void play(int lType){
-		if(lType < DataManager.instance.data.allLeagues.currentLeague)
+	private void play(int league){
+		if(league < DataManager.instance.data.allLeagues.currentLeague)
 		{
 			CustomMessage.instance.show("Already Won this League. Go to Settings in Top bar and Reset to play it all again");
 			SoundManager.instance.tap();
 		}
-		else if(DataManager.instance.data.allLeagues.currentLeague == lType){
+		else if(DataManager.instance.data.allLeagues.currentLeague == league){
 			bl_SceneLoaderUtils.GetLoader.LoadLevel("Fixtures");
 			SoundManager.instance.facilityOpen();
 		}

@@ -76,18 +76,18 @@ public class MatchView : MvcBehaviour {
 		// based on matchEvent, instantiate required Gameobject...
 		contentPanel.gameObject.GetComponent<RectTransform>().sizeDelta = new Vector2(contentPanel.gameObject.GetComponent<RectTransform>().sizeDelta.x, contentPanel.gameObject.GetComponent<RectTransform>().sizeDelta.y + 74);
 		contentPanel.gameObject.GetComponentInParent<ScrollRect> ().ScrollToBottom ();
-		GameObject goal = null;
+		GameObject eventCard = null;
 		switch (matchEvent.eventType) {
 		case MatchEventType.GOAL:
-			goal = Instantiate (goal_MatchEventPrefab, Vector3.zero, Quaternion.identity) as GameObject;
+			eventCard = Instantiate (goal_MatchEventPrefab, Vector3.zero, Quaternion.identity) as GameObject;
 			SoundManager.instance.goal();
 			break;
 		case MatchEventType.YELLOW_CARD:
-			goal = Instantiate (yellowCard_MatchEventPrefab, Vector3.zero, Quaternion.identity) as GameObject;
+			eventCard = Instantiate (yellowCard_MatchEventPrefab, Vector3.zero, Quaternion.identity) as GameObject;
 			SoundManager.instance.yellow();
 			break;
 		case MatchEventType.RED_CARDS:
-			goal = Instantiate (redCard_MatchEventPrefab, Vector3.zero, Quaternion.identity) as GameObject;
+			eventCard = Instantiate (redCard_MatchEventPrefab, Vector3.zero, Quaternion.identity) as GameObject;
 			SoundManager.instance.red();
 			break;
 		default:
@@ -96,9 +96,9 @@ public class MatchView : MvcBehaviour {
 		}
 		// Only goal and card types create a card; commentAndWait never calls this for NONE or
 		// FILL.
-		goal.gameObject.transform.FindChild ("Panel Time").gameObject.transform.FindChild ("Text").gameObject.GetComponent<Text> ().text = matchEvent.timeStamp + "\"";
-		GameObject panA = goal.gameObject.transform.FindChild ("Panel A").gameObject;
-		GameObject panB = goal.gameObject.transform.FindChild ("Panel B").gameObject;
+		eventCard.gameObject.transform.FindChild ("Panel Time").gameObject.transform.FindChild ("Text").gameObject.GetComponent<Text> ().text = matchEvent.timeStamp + "\"";
+		GameObject panA = eventCard.gameObject.transform.FindChild ("Panel A").gameObject;
+		GameObject panB = eventCard.gameObject.transform.FindChild ("Panel B").gameObject;
 		if (matchEvent.side == Side.A) {
 			panA.transform.FindChild ("Text").gameObject.GetComponent<Text> ().text = matchEvent.p1;
 			// The other side's panel is made fully transparent rather than hidden, keeping the
@@ -118,8 +118,8 @@ public class MatchView : MvcBehaviour {
 		}
 		// Parent is set after positioning at the origin, and scale is reset because reparenting
 		// under the canvas can change it.
-		goal.transform.parent = contentPanel.transform;
-		goal.gameObject.transform.localScale = new Vector3 (1, 1, 1);
+		eventCard.transform.parent = contentPanel.transform;
+		eventCard.gameObject.transform.localScale = new Vector3 (1, 1, 1);
 	}
 
 	// as and when reqd...
