@@ -1,6 +1,7 @@
 // The host's part of the engine: it loads the first scene, runs frames on the virtual clock and turns
 // typed commands into clicks and printouts.
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using UnityEngine;
@@ -103,14 +104,14 @@ namespace Host
         }
 
         /// <summary>The active scene objects, each root in creation order followed by its children.</summary>
-        private static System.Collections.Generic.IEnumerable<GameObject> Walk()
+        private static IEnumerable<GameObject> Walk()
         {
-            System.Collections.Generic.List<GameObject> list = new System.Collections.Generic.List<GameObject>();
+            List<GameObject> list = new List<GameObject>();
             foreach (GameObject root in Engine.Roots()) Add(root, list);
             return list;
         }
 
-        private static void Add(GameObject go, System.Collections.Generic.List<GameObject> list)
+        private static void Add(GameObject go, List<GameObject> list)
         {
             if (!go.activeSelf) return;
             list.Add(go);
