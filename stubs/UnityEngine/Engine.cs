@@ -241,15 +241,19 @@ namespace UnityEngine
 
         private static void send(MonoBehaviour b, string message)
         {
-            for (Type t = b.GetType(); t != null && t != typeof(MonoBehaviour); t = t.BaseType)
+            MethodInfo m = findMethod(b, message);
+            if (m != null) invoke(m, b);
+        }
+
+        /// <summary>The behaviour's own parameterless method of that name, private ones and inherited ones included.</summary>
+        private static MethodInfo findMethod(MonoBehaviour b, string name)
+        {
+            for (Type t = b.GetType(); t != typeof(MonoBehaviour); t = t.BaseType)
             {
-                MethodInfo m = t.GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null);
-                if (m != null)
-                {
-                    invoke(m, b);
-                    return;
-                }
+                MethodInfo m = t.GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null);
+                if (m != null) return m;
             }
+            return null;
         }
 
         private static object invoke(MethodInfo m, object target)
@@ -351,10 +355,7 @@ namespace UnityEngine
                 return;
             }
             t.due += t.rate > 0 ? t.rate : 0.0001;
-            MethodInfo m = null;
-            for (Type type = t.owner.GetType(); m == null && type != null; type = type.BaseType)
-                m = type.GetMethod(t.method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null);
-            invoke(m, t.owner);
+            invoke(findMethod(t.owner, t.method), t.owner);
         }
     }
 }
